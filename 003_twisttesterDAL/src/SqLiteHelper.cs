@@ -14,7 +14,7 @@ namespace twisttester.DAL
         public static int ExecuteNonQuery(string connectionString, CommandType commandType, string commandText, params SQLiteParameter[] parameters)
         {
             using (SQLiteConnection connection = new SQLiteConnection(connectionString))
-            using (SQLiteCommand command = CreateCommand(connection, commandType, commandText, parameters))
+            using (SQLiteCommand command = OpenCommand(connection, commandType, commandText, parameters))
             {
                 return command.ExecuteNonQuery();
             }
@@ -26,7 +26,7 @@ namespace twisttester.DAL
         public static object ExecuteScalar(string connectionString, CommandType commandType, string commandText, params SQLiteParameter[] parameters)
         {
             using (SQLiteConnection connection = new SQLiteConnection(connectionString))
-            using (SQLiteCommand command = CreateCommand(connection, commandType, commandText, parameters))
+            using (SQLiteCommand command = OpenCommand(connection, commandType, commandText, parameters))
             {
                 return command.ExecuteScalar();
             }
@@ -38,7 +38,7 @@ namespace twisttester.DAL
         public static DataSet ExecuteDataset(string connectionString, CommandType commandType, string commandText, params SQLiteParameter[] parameters)
         {
             using (SQLiteConnection connection = new SQLiteConnection(connectionString))
-            using (SQLiteCommand command = CreateCommand(connection, commandType, commandText, parameters))
+            using (SQLiteCommand command = OpenCommand(connection, commandType, commandText, parameters))
             using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(command))
             {
                 DataSet dataSet = new DataSet();
@@ -47,7 +47,7 @@ namespace twisttester.DAL
             }
         }
 
-        private static SQLiteCommand CreateCommand(SQLiteConnection connection, CommandType commandType, string commandText, SQLiteParameter[] parameters)
+        private static SQLiteCommand OpenCommand(SQLiteConnection connection, CommandType commandType, string commandText, SQLiteParameter[] parameters)
         {
             connection.Open();
             SQLiteCommand command = new SQLiteCommand(commandText, connection);

@@ -17,6 +17,7 @@ namespace twisttester.Tests
         [Fact]
         public void DatabaseCreation_MakesFileAndBothTables_AndASecondCallKeepsTheirRows()
         {
+            Assert.True(Directory.Exists(DefaultConstants.DEFAULTDIRECTORYPATH));
             Assert.True(File.Exists(DefaultConstants.DEFAULTDIRECTORYPATH + "\\TwistAppDb.sqlite"));
             int id = SaveHeader("Acme Mills", "Ravi", "40s Cotton", "L-7", "2026-12-01");
             SaveReading(id, "1200", "30.48", "10:00:00");

@@ -7,14 +7,20 @@ namespace twisttester.Tests
 {
     /// <summary>
     /// Points the data folder at a new folder of its own for each test and creates the database
-    /// there, as the program does at its start.
+    /// there, as the program does at its start; both are deleted after the test.
     /// </summary>
-    public abstract class FreshDatabase
+    public abstract class FreshDatabase : IDisposable
     {
         protected FreshDatabase()
         {
-            DefaultConstants.DEFAULTDIRECTORYPATH = Path.Combine(Path.GetTempPath(), "twisttester-tests", Guid.NewGuid().ToString("N"));
+            DefaultConstants.DEFAULTDIRECTORYPATH = Path.Combine(Path.GetTempPath(), "twisttester-test-" + Guid.NewGuid().ToString("N"));
             LogMasterBLL.GenrateDatabaseByCode();
+        }
+
+        public void Dispose()
+        {
+            File.Delete(DefaultConstants.DEFAULTDIRECTORYPATH + "\\TwistAppDb.sqlite");
+            Directory.Delete(DefaultConstants.DEFAULTDIRECTORYPATH, true);
         }
 
         /// <summary>
