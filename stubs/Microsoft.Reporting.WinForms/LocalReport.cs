@@ -49,7 +49,7 @@ namespace Microsoft.Reporting.WinForms
             {
                 if (!dataSets.Contains(dataSource.Name))
                 {
-                    throw new InvalidOperationException("A data source instance has not been supplied for the data source '" + dataSource.Name + "'.");
+                    throw new InvalidOperationException("The data source '" + dataSource.Name + "' is not a DataSet of " + ReportPath + ".");
                 }
             }
         }
