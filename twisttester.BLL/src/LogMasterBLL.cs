@@ -122,8 +122,7 @@ namespace twisttester.BLL
         {
             try
             {
-                int Id = LogMasterDAL.SaveLogMaster(this);
-                return Id;
+                return LogMasterDAL.SaveLogMaster(this);
             }
             catch (Exception ex)
             {

@@ -32,8 +32,6 @@ namespace twisttester.DAL
                     SQLiteConnection m_dbConnection = new SQLiteConnection("Data Source =" + DefaultConstants.DEFAULTDIRECTORYPATH + "\\TwistAppDb.sqlite; Version = 3;");
                     m_dbConnection.Open();
 
-                    var path = Path.Combine(DefaultConstants.DEFAULTDIRECTORYPATH, DATABASENAME);
-                    
                     #region Create Table Log Master
                     // Every field, including LENGTH, SCALE and LOGDATE, is stored as text, so
                     // comparisons on these columns are string comparisons.

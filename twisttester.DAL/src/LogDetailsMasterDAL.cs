@@ -85,7 +85,7 @@ namespace twisttester.DAL
                 string twistside = Convert.ToString(SqLiteHelper.ExecuteScalar(ConnectionString, CommandType.Text, query));
                 // The column is stored encrypted, so the value read must be decrypted before it is
                 // returned.
-                return twistside = StringCipher.Decrypt(twistside);
+                return StringCipher.Decrypt(twistside);
             }
             catch (Exception ex)
             {
@@ -99,7 +99,7 @@ namespace twisttester.DAL
             {
                 string query = "SELECT PARTYNAME FROM LogMaster where ID=" + Id;
                 string partyname = Convert.ToString(SqLiteHelper.ExecuteScalar(ConnectionString, CommandType.Text, query));
-                return partyname = StringCipher.Decrypt(partyname);
+                return StringCipher.Decrypt(partyname);
             }
             catch (Exception ex)
             {
@@ -113,7 +113,7 @@ namespace twisttester.DAL
             {
                 string query = "SELECT POSITION FROM LogMaster where ID=" + Id;
                 string Position = Convert.ToString(SqLiteHelper.ExecuteScalar(ConnectionString, CommandType.Text, query));
-                return Position = StringCipher.Decrypt(Position);
+                return StringCipher.Decrypt(Position);
             }
             catch (Exception ex)
             {
@@ -130,8 +130,7 @@ namespace twisttester.DAL
             try
             {
                 string query = "SELECT LOGDATE FROM LogMaster where ID=" + Id;
-                string LOGDATE = Convert.ToString(SqLiteHelper.ExecuteScalar(ConnectionString, CommandType.Text, query));
-                return LOGDATE;
+                return Convert.ToString(SqLiteHelper.ExecuteScalar(ConnectionString, CommandType.Text, query));
             }
             catch (Exception ex)
             {
@@ -145,7 +144,7 @@ namespace twisttester.DAL
             {
                 string query = "SELECT OPERATORNAME FROM LogMaster where ID=" + Id;
                 string OPERATORNAME = Convert.ToString(SqLiteHelper.ExecuteScalar(ConnectionString, CommandType.Text, query));
-                return OPERATORNAME = StringCipher.Decrypt(OPERATORNAME);
+                return StringCipher.Decrypt(OPERATORNAME);
             }
             catch (Exception ex)
             {
@@ -159,7 +158,7 @@ namespace twisttester.DAL
             {
                 string query = "SELECT LOTNO FROM LogMaster where ID=" + Id;
                 string LOTNO = Convert.ToString(SqLiteHelper.ExecuteScalar(ConnectionString, CommandType.Text, query));
-                return LOTNO = StringCipher.Decrypt(LOTNO);
+                return StringCipher.Decrypt(LOTNO);
             }
             catch (Exception ex)
             {
@@ -174,7 +173,7 @@ namespace twisttester.DAL
             {
                 string query = "SELECT REMARKS FROM LogMaster where ID=" + Id;
                 string REMARKS = Convert.ToString(SqLiteHelper.ExecuteScalar(ConnectionString, CommandType.Text, query));
-                return REMARKS = StringCipher.Decrypt(REMARKS);
+                return StringCipher.Decrypt(REMARKS);
             }
             catch (Exception ex)
             {

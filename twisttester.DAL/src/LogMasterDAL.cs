@@ -46,8 +46,7 @@ namespace twisttester.DAL
                     // MAX(ID) is taken as the new row's ID; this holds only while no other insert
                     // runs between the two calls.
                     query = "SELECT Max(ID) from LogMaster";
-                    Int32 id = Convert.ToInt32(SqLiteHelper.ExecuteScalar(ConnectionString, CommandType.Text,query));
-                    return id;
+                    return Convert.ToInt32(SqLiteHelper.ExecuteScalar(ConnectionString, CommandType.Text,query));
                 }
                 else
                 {
