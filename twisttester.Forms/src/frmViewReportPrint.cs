@@ -86,7 +86,7 @@ namespace twisttester.Forms
                     Position = "-";
                 }
                 var ReportNo = Convert.ToString(_id);
-                string Logdate = Convert.ToString(logDetailmaster.GetDate(_id));
+                string Logdate = logDetailmaster.GetDate(_id);
                 string OperatorName = logDetailmaster.GetOperatorName(_id);
                 if (string.IsNullOrEmpty(OperatorName))
                 {
@@ -94,7 +94,6 @@ namespace twisttester.Forms
                 }
 
                 string Remark = logDetailmaster.GetRemarks(_id);
-                Remark = logDetailmaster.GetRemarks(_id);
                 if (string.IsNullOrEmpty(Remark))
                 {
                     Remark = " ";
@@ -135,8 +134,8 @@ namespace twisttester.Forms
                     ReportParameter[] param = new ReportParameter[15];
                     param[0] = new ReportParameter("PrintHeaderParameter", PrintHeader);
                     param[1] = new ReportParameter("PrintFooterParameter", PrintFooter);
-                    param[2] = new ReportParameter("MaxTpmParameter", Max.ToString());
-                    param[3] = new ReportParameter("MinTpmParameter", Min.ToString());
+                    param[2] = new ReportParameter("MaxTpmParameter", Max);
+                    param[3] = new ReportParameter("MinTpmParameter", Min);
                     param[4] = new ReportParameter("avgTpmParameter", avg);
                     param[5] = new ReportParameter("stdDevTpmParameter", stdDev);
                     param[6] = new ReportParameter("PartyNameParam", PartyName);
