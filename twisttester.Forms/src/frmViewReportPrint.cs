@@ -43,7 +43,7 @@ namespace twisttester.Forms
         /// Sums TPMVALUE over the first table. A sum that is DBNull, as with no rows, makes
         /// Convert.ToInt32 throw.
         /// </summary>
-        private int ComputeBySalesSalesID(DataSet dataSet)
+        private int ComputeTpmValueSum(DataSet dataSet)
         {
             return Convert.ToInt32(dataSet.Tables[0].Compute("Sum(TPMVALUE)", ""));
         }
@@ -58,15 +58,15 @@ namespace twisttester.Forms
                 string Max = string.Empty;
                 LogDetailMasterBLL logDetailmaster = new LogDetailMasterBLL();
                 logDetailmaster.ID = _id;
-                DataSet logDetailMaster = logDetailmaster.GetLogDetailsMasterByLogId();
-                if (logDetailMaster != null && logDetailMaster.Tables.Count > 0)
+                DataSet logDetails = logDetailmaster.GetLogDetailsMasterByLogId();
+                if (logDetails != null && logDetails.Tables.Count > 0)
                 {
                     // Average and deviation are rounded to two places, while minimum and maximum
                     // are shown exactly as stored.
-                    avg = Convert.ToString(Math.Round(CustomMethods.GetColumnAverageValueFromDataTable(logDetailMaster.Tables[0], "TPMVALUE"), 2));
-                    stdDev = Convert.ToString(Math.Round(CustomMethods.GetColumnStandardDeviationFromDataTable(logDetailMaster.Tables[0], "TPMVALUE"), 2));
-                    Min = Convert.ToString(CustomMethods.GetColumnMinimumValueFromDataTable(logDetailMaster.Tables[0], "TPMVALUE"));
-                    Max = Convert.ToString(CustomMethods.GetColumnMaximumValueFromDataTable(logDetailMaster.Tables[0], "TPMVALUE"));
+                    avg = Convert.ToString(Math.Round(CustomMethods.GetColumnAverageValueFromDataTable(logDetails.Tables[0], "TPMVALUE"), 2));
+                    stdDev = Convert.ToString(Math.Round(CustomMethods.GetColumnStandardDeviationFromDataTable(logDetails.Tables[0], "TPMVALUE"), 2));
+                    Min = Convert.ToString(CustomMethods.GetColumnMinimumValueFromDataTable(logDetails.Tables[0], "TPMVALUE"));
+                    Max = Convert.ToString(CustomMethods.GetColumnMaximumValueFromDataTable(logDetails.Tables[0], "TPMVALUE"));
                 }
                 string PartyName = logDetailmaster.GetPartyName(_id);
                 // Empty lookups show "-" so the report never prints a blank field; remarks and
@@ -111,7 +111,7 @@ namespace twisttester.Forms
               
                 // The report is only built when the first table exists, so a missing result leaves
                 // the viewer empty with no message.
-                if (logDetailMaster != null && logDetailMaster.Tables.Count > 0 && logDetailMaster.Tables[0] != null)
+                if (logDetails != null && logDetails.Tables.Count > 0 && logDetails.Tables[0] != null)
                 {
                     string configTxt = CustomMethods.GetPrintConfiguration();
                     
@@ -154,11 +154,11 @@ namespace twisttester.Forms
                     // The .rdlc file is read from the application folder at run time; its dataset
                     // must be named LogDetailsDS to match the data source below.
                     _reportViewer.LocalReport.ReportPath = Path.Combine(Application.StartupPath, "LogDetailsReport.rdlc");
-                    ReportDataSource reportDataSource = new ReportDataSource("LogDetailsDS", logDetailMaster.Tables[0]);
+                    ReportDataSource reportDataSource = new ReportDataSource("LogDetailsDS", logDetails.Tables[0]);
                     _reportViewer.LocalReport.EnableExternalImages = true;
                     _reportViewer.LocalReport.DataSources.Add(reportDataSource);
                     _reportViewer.LocalReport.SetParameters(param);
-                    reportDataSource.Value = logDetailMaster.Tables[0];
+                    reportDataSource.Value = logDetails.Tables[0];
                     _reportViewer.LocalReport.Refresh();
                     _reportViewer.RefreshReport();
                     _reportViewer.Visible = true;
