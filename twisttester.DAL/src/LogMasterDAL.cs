@@ -152,9 +152,8 @@ namespace twisttester.DAL
                 // FROMDATE and UPTODATE are always applied, so every search is bounded by date,
                 // and the WHERE clause never ends with a dangling AND.
                 query = query + "LOGDATE >= @FROMDATE AND ";
-                // Dates are compared as text using ToString() under the current culture, so the
-                // range matches correctly only if LOGDATE was stored in the same format and that
-                // format sorts in date order.
+                // Dates are compared as text, so the range matches correctly only if LOGDATE was
+                // stored in the same format as the bounds and that format sorts in date order.
                 param.Add(new SQLiteParameter("@FROMDATE", LM.FROMDATE.ToString()));
                 // Newest sessions come first because ID increases with each insert.
                 query = query + "LOGDATE <= @UPTODATE ORDER BY ID DESC";
