@@ -7,7 +7,7 @@ using Xunit;
 
 namespace twisttester.Tests
 {
-    public class DataJobTests : FreshDatabase
+    public class DataLayerTests : FreshDatabase
     {
         private static string[] Column(DataSet dataSet, string column)
         {
